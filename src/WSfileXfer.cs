@@ -115,3 +115,49 @@ public delegate void RequestFileCompletedEventHandler(object sender, RequestFile
 
 [GeneratedCode("wsdl", "2.0.50727.42")]
 public delegate void RequestFileNamesCompletedEventHandler(object sender, RequestFileNamesCompletedEventArgs e);
+
+[GeneratedCode("wsdl", "2.0.50727.42")]
+[DebuggerStepThrough]
+[DesignerCategory("code")]
+public class RequestFileCompletedEventArgs : AsyncCompletedEventArgs
+{
+  private object[] results;
+
+  internal RequestFileCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState)
+    : base(exception, cancelled, userState)
+  {
+    this.results = results;
+  }
+
+  public byte[] Result
+  {
+    get
+    {
+      this.RaiseExceptionIfNecessary();
+      return (byte[])this.results[0];
+    }
+  }
+}
+
+[GeneratedCode("wsdl", "2.0.50727.42")]
+[DebuggerStepThrough]
+[DesignerCategory("code")]
+public class RequestFileNamesCompletedEventArgs : AsyncCompletedEventArgs
+{
+  private object[] results;
+
+  internal RequestFileNamesCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState)
+    : base(exception, cancelled, userState)
+  {
+    this.results = results;
+  }
+
+  public string[] Result
+  {
+    get
+    {
+      this.RaiseExceptionIfNecessary();
+      return (string[])this.results[0];
+    }
+  }
+}
