@@ -19,17 +19,38 @@ public class FileXferTests
     return Directory.CreateDirectory(Path.Combine(root, "a", "b", "c")).FullName;
   }
 
+  static int RunProgram(string folder)
+  {
+    ProcessStartInfo info = new ProcessStartInfo("mono", "\"" + typeof(FileWriter).Assembly.Location + "\"");
+    info.WorkingDirectory = folder;
+    info.UseShellExecute = false;
+    Process program = Process.Start(info);
+    program.WaitForExit();
+    return program.ExitCode;
+  }
+
   [Fact]
   public void ProgramStoresFirstListedFile()
   {
     string start = StartFolder();
-    ProcessStartInfo info = new ProcessStartInfo("mono", "\"" + typeof(FileWriter).Assembly.Location + "\"");
-    info.WorkingDirectory = start;
-    info.UseShellExecute = false;
-    Process.Start(info).WaitForExit();
-    string file = ws.RequestFileNames()[0];
-    string stored = Path.Combine(start, FileWriter.fileStorage + Path.GetFileName(file));
-    Assert.Equal(ws.RequestFile(file), File.ReadAllBytes(stored));
+    Assert.Equal(0, RunProgram(start));
+    string[] served = ws.RequestFileNames();
+    string stored = Path.Combine(start, FileWriter.fileStorage + Path.GetFileName(served[0]));
+    Assert.Equal(ws.RequestFile(served[0]), File.ReadAllBytes(stored));
+
+    // No storage folder, then no file served: the program stops without a crash.
+    Assert.Equal(0, RunProgram(Directory.CreateDirectory(Path.Combine(start, "d")).FullName));
+    foreach (string file in served)
+      File.Move(file, Path.Combine(start, Path.GetFileName(file)));
+    try
+    {
+      Assert.Equal(0, RunProgram(start));
+    }
+    finally
+    {
+      foreach (string file in served)
+        File.Move(Path.Combine(start, Path.GetFileName(file)), file);
+    }
   }
 
   [Fact]

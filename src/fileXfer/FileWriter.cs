@@ -61,8 +61,12 @@ namespace fileXfer
           foreach (string fileName in fileNames)
             Console.Write("\n  {0}", fileName);
 
-          // Throws IndexOutOfRangeException if the service returns an empty list, and fails on a
-          // null array before reaching here.
+          // A null array fails in the loop above; an empty list leaves no file to get.
+          if (fileNames.Length == 0)
+          {
+            Console.Write("\n  no files to get\n\n");
+            return;
+          }
           string file = fileNames[0];
           Console.Write("\n\n  Get file {0}\n", file);
           FileWriter fw = new FileWriter();
@@ -72,7 +76,8 @@ namespace fileXfer
           // the storage folder.
           string name = Path.GetFileName(file);
 
-          fw.OpenBinaryFile(name);
+          if (!fw.OpenBinaryFile(name))
+            return;
           fw.Write(block);
           fw.CloseBinaryFile();
           Console.Write("\n  received file {0}\n\n", name);
