@@ -13,7 +13,7 @@ namespace fileXfer
       // The last character decides whether a separator must be inserted.
       int len = FileWriter.fileStorage.Length - 1;
       if (FileWriter.fileStorage[len] != '/' && FileWriter.fileStorage[len] != '\\')
-        name = "../../../clientFileStorage//" + name;
+        name = FileWriter.fileStorage + "/" + name;
       else
         name = FileWriter.fileStorage + name;
       // The relative path resolves against the process's current working directory, not the
